@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.IO;
 
 [System.Serializable]
-public partial class LevelBuilder : MonoBehaviour
+public partial class add : MonoBehaviour
 {
 public string StartLevelCode = "1";
 public GameObject[] respawns;
@@ -132,6 +132,9 @@ public int SoundOn = 1;
 public int ShowFlag = 1;
 public int sica;
 public int tica;
+public int mus;
+public int io;
+public int zo;
 
     public void OnGUI()
     {
@@ -475,6 +478,7 @@ public int tica;
 	public IEnumerator prefload()
 		{
 		abstr();
+		if (pintro != 0) yield break;
 		LastZ = 0;
 		// Resources.Load takes the path without its extension, hence the ".txt" strip. A missing
 		// resource gives null, and the next line then throws.
@@ -545,6 +549,44 @@ public int tica;
 		yield return null;
 			}
         }
+	}
+	/// <summary>
+	/// Gets the world ready for the load that prefload does next: every clone goes and both lists
+	/// are emptied. pintro 1 (a saved level) or 3 (the world saved at the win) then rebuilds the
+	/// saved world from the preference strings that add.Update writes.
+	/// </summary>
+	public void abstr()
+	{
+		foreach (GameObject old in GameObject.FindGameObjectsWithTag("clone")) Destroy(old);
+		playerInventory.Clear();
+		types.Clear();
+		if (pintro != 1 && pintro != 3) return;
+		string saved = pintro == 3 ? "r" : "";
+		string[] xs = PlayerPrefs.GetString(saved + "coordX").Split(',');
+		string[] ys = PlayerPrefs.GetString(saved + "coordY").Split(',');
+		string[] zs = PlayerPrefs.GetString(saved + "coordZ").Split(',');
+		string[] ts = PlayerPrefs.GetString(saved + "types").Split(',');
+		// Field 0 is the empty one before the leading comma, so the n-th block is field n.
+		for (int n = 1; n < ts.Length; n++)
+		{
+			int type = int.Parse(ts[n]);
+			var block = Instantiate(GameObject.Find(BlockTemplate(type)));
+			block.name = "clone" + (playerInventory.Count + 1);
+			block.tag = "clone";
+			block.transform.position = new Vector3(float.Parse(xs[n]), float.Parse(ys[n]), float.Parse(zs[n]));
+			playerInventory.Add(block.transform.position);
+			types.Add(type);
+		}
+		schet = playerInventory.Count + 1;
+	}
+
+	/// <summary>
+	/// The template that cuTwo places for a type; any other type t is cloned from "cbe-" + t.
+	/// </summary>
+	static string BlockTemplate(int type)
+	{
+		string[] names = { null, "Cube", "Cube1", "Cube2", "Sphere", "kva", "Cube3", "Cube4", "Cube5", "Cube6", "Cube7", null, "Cube8", "Cube9", "Cube10" };
+		return type > 0 && type < names.Length && names[type] != null ? names[type] : "cbe-" + type;
 	}
 	public void FillEmptySlots()
 	{

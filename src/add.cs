@@ -7,59 +7,59 @@ public partial class add : MonoBehaviour
 {	
 
 	public void Startr(){
-        a = -sgmnt;
-		i = -sgmnt;
-		z = 0;
+        RowIndex = -SegmentSize;
+		ColumnIndex = -SegmentSize;
+		Height = 0;
 
-		// Fills a cube of side 2*sgmnt+1, x and z from -sgmnt to sgmnt, stacking layers upward
-		// until mu blocks are placed; with sgmnt 10 and mu 441 that is exactly one 21x21 layer at
+		// Fills a cube of side 2*SegmentSize+1, x and z from -SegmentSize to SegmentSize, stacking layers upward
+		// until RemainingBlocks blocks are placed; with SegmentSize 10 and RemainingBlocks 441 that is exactly one 21x21 layer at
 		// y 0.
-		while(mu > 0){
-			// i wraps first and a second, so a full row of z is laid before x advances, and a full
+		while(RemainingBlocks > 0){
+			// ColumnIndex wraps first and RowIndex second, so a full row of z is laid before x advances, and a full
 			// layer before y rises.
-			if(i == sgmnt + 1){
-                i = -sgmnt;
-				a += 1;
+			if(ColumnIndex == SegmentSize + 1){
+                ColumnIndex = -SegmentSize;
+				RowIndex += 1;
 			}
-			if(a == sgmnt + 1){
-                i = -sgmnt;
-                a = -sgmnt;
-				z += 1;
+			if(RowIndex == SegmentSize + 1){
+                ColumnIndex = -SegmentSize;
+                RowIndex = -SegmentSize;
+				Height += 1;
 			}
 			// Every placed block is cloned from the scene object named "Cube3", so that object
 			// must exist and stay active or Find returns null.
 			GameObject go = Instantiate(GameObject.Find("Cube3"));
-            gcnt += 1;
-			go.name = "clone"+gcnt;
+            CloneCounter += 1;
+			go.name = "clone"+CloneCounter;
             go.tag = "clone";
 			Vector3 pos = go.transform.position;
-			pos.z = i;
-			pos.x = a;
-			pos.y = z;
+			pos.z = ColumnIndex;
+			pos.x = RowIndex;
+			pos.y = Height;
 			go.transform.position = pos;
-			// Positions are stored as (x, y, z) even though the loop names are a, z, i;
+			// Positions are stored as (x, y, z) even though the loop names are RowIndex, Height, ColumnIndex;
 			// playerInventory and types must grow together so index n in each describes the same
 			// block.
-			playerInventory.Add(new Vector3(a,z,i));
+			playerInventory.Add(new Vector3(RowIndex,Height,ColumnIndex));
 			types.Add(6);
-			mu -= 1;
-			k ++;
-			i += 1;
+			RemainingBlocks -= 1;
+			StepCount ++;
+			ColumnIndex += 1;
 		}
 
-        gcnt = 0;
+        CloneCounter = 0;
 
 		// schet is set to one past the block count before the extra block below is added.
 		schet = playerInventory.Count+1;
-		Vector3 ccPos = CC.transform.position;
+		Vector3 ccPos = CameraRig.transform.position;
 		ccPos.y = 50;
 		ccPos.z = 0;
 		ccPos.x = 0;
-		CC.transform.position = ccPos;
+		CameraRig.transform.position = ccPos;
 		// One extra block sits at (0,1,0), on top of the ground centre.
 		GameObject go1 = Instantiate(GameObject.Find("Cube3"));
-        gcnt += 1;
-		go1.name = "clone" + gcnt;
+        CloneCounter += 1;
+		go1.name = "clone" + CloneCounter;
         go1.tag = "clone";
 		Vector3 pos1 = go1.transform.position;
 		pos1.z = 0;
@@ -73,48 +73,48 @@ public partial class add : MonoBehaviour
 /// Same layout as Startr with the grid fixed at -25..25, a 51x51 layer, 2601 blocks per layer.
 /// </summary>
 public void Startra(){
-        a = -25;
-		i = -25;
-		z = 0;
+        RowIndex = -25;
+		ColumnIndex = -25;
+		Height = 0;
 
-		while(mu > 0){
-			if(i == 26){
-                i = -25;
-				a += 1;
+		while(RemainingBlocks > 0){
+			if(ColumnIndex == 26){
+                ColumnIndex = -25;
+				RowIndex += 1;
 			}
-			if(a == 26){
-                i = -25;
-                a = -25;
-				z += 1;
+			if(RowIndex == 26){
+                ColumnIndex = -25;
+                RowIndex = -25;
+				Height += 1;
 			}
 			GameObject go = Instantiate(GameObject.Find("Cube3"));
-            gcnt += 1;
-			go.name = "clone"+gcnt;
+            CloneCounter += 1;
+			go.name = "clone"+CloneCounter;
             go.tag = "clone";
 			Vector3 pos = go.transform.position;
-			pos.z = i;
-			pos.x = a;
-			pos.y = z;
+			pos.z = ColumnIndex;
+			pos.x = RowIndex;
+			pos.y = Height;
 			go.transform.position = pos;
-			playerInventory.Add(new Vector3(a,z,i));
+			playerInventory.Add(new Vector3(RowIndex,Height,ColumnIndex));
 			types.Add(6);
-			mu -= 1;
-			k ++;
-			i += 1;
+			RemainingBlocks -= 1;
+			StepCount ++;
+			ColumnIndex += 1;
 		}
 
-        gcnt = 0;
+        CloneCounter = 0;
 
 		schet = playerInventory.Count+1;
   
-		Vector3 ccPos = CC.transform.position;
+		Vector3 ccPos = CameraRig.transform.position;
 		ccPos.y = 50;
 		ccPos.z = 0;
 		ccPos.x = 0;
-		CC.transform.position = ccPos;
+		CameraRig.transform.position = ccPos;
 		GameObject go1 = Instantiate(GameObject.Find("Cube3"));
-        gcnt += 1;
-		go1.name = "clone" + gcnt;
+        CloneCounter += 1;
+		go1.name = "clone" + CloneCounter;
         go1.tag = "clone";
 		Vector3 pos1 = go1.transform.position;
 		pos1.z = 0;
@@ -129,56 +129,56 @@ public void Startra(){
 /// Lays "Cube2" blocks of kind 3 on a 12-wide grid starting at the origin.
 /// </summary>
 public void Startrap(){
-     a = 0;
-		i = 0;
-		z = 0;
+     RowIndex = 0;
+		ColumnIndex = 0;
+		Height = 0;
 
-		while(mu > 0){
-			if(i >= 12){
-				i = 0;
-				a += 1;
+		while(RemainingBlocks > 0){
+			if(ColumnIndex >= 12){
+				ColumnIndex = 0;
+				RowIndex += 1;
 			}
-			if(a >= 12){
-				i = 0;
-				a = 0;
-				z += 1;
+			if(RowIndex >= 12){
+				ColumnIndex = 0;
+				RowIndex = 0;
+				Height += 1;
 			}
-			// i is advanced before placing, so z runs 1..12 while x runs 0..11.
-			i += 1;
+			// ColumnIndex is advanced before placing, so z runs 1..12 while x runs 0..11.
+			ColumnIndex += 1;
 			GameObject go = Instantiate(GameObject.Find("Cube2"));
-            gcnt++;
-			go.name = "clone"+gcnt;
+            CloneCounter++;
+			go.name = "clone"+CloneCounter;
             go.tag = "clone";
 			Vector3 pos = go.transform.position;
-			pos.z = i;
-			pos.x = a;
-			pos.y = z;
+			pos.z = ColumnIndex;
+			pos.x = RowIndex;
+			pos.y = Height;
 			go.transform.position = pos;
-			playerInventory.Add(new Vector3(a,z,i));
+			playerInventory.Add(new Vector3(RowIndex,Height,ColumnIndex));
 			types.Add(3);
-			mu -= 1;
-			k ++;
+			RemainingBlocks -= 1;
+			StepCount ++;
 		}
 
-        gcnt = 0;
+        CloneCounter = 0;
 		schet = playerInventory.Count+1;
   
-		Vector3 ccPos = CC.transform.position;
+		Vector3 ccPos = CameraRig.transform.position;
 		ccPos.y = 50;
 		ccPos.z = 0;
 		ccPos.x = 0;
-		CC.transform.position = ccPos;
+		CameraRig.transform.position = ccPos;
       GUIEnabled = false;
    }
 
 /// <summary>
-/// winna 1 starts the collapse, and die 1 runs the countdown that saves the world and reloads it.
+/// winna 1 starts the collapse, and LifeCount 1 runs the countdown that saves the world and reloads it.
 /// </summary>
 public void Update(){
 
     bool yes = true;
 
-    if(winna==0 && die == 0){
+    if(winna==0 && LifeCount == 0){
         nazado.SetActive(false);
         diec = 0;
     }
@@ -205,21 +205,21 @@ public void Update(){
         if(EventSystem.current.currentSelectedGameObject == nazado){
             if(EventSystem.current.IsPointerOverGameObject()){
                 if(Input.GetMouseButtonDown(0)){
-                    die = 1;
+                    LifeCount = 1;
                     nazado.SetActive(false);
                 }
             }
         }
     }
 
-    if(die == 1){
+    if(LifeCount == 1){
         diec++;
         // The field of view widens by one degree a frame, from 50, while the countdown runs.
         Camera.main.fieldOfView = 50 + diec;
     }
 
     // After more than 100 frames of the countdown every clone is removed and the world is saved.
-    if(diec>100 && die == 1){
+    if(diec>100 && LifeCount == 1){
         diec = 0;
         winna = 0;
         int go = 0;
@@ -243,8 +243,8 @@ public void Update(){
 	    // Each value gets a leading comma, so types 6,6,8 save as ",6,6,8"; whatever reads this
 	    // must skip the empty first field.
 	    foreach (int val in types) {
-            zpt = ",";
-            vals += zpt;
+            ExtraLabel = ",";
+            vals += ExtraLabel;
             vals += val;
 	    }
 
@@ -253,18 +253,18 @@ public void Update(){
 	    string valsX = string.Empty;
 	    string valsY = string.Empty;
 	    string valsZ = string.Empty;
-        ina = 0;
+        InitCounter = 0;
 
         // X, Y and Z go to three separate strings of equal length and order, so the n-th entry of
         // each, together with the n-th type, rebuilds one block.
         foreach (Vector3 val in playerInventory) {
-            ina++;
-            zpt = ",";
-            valsX += zpt;
+            InitCounter++;
+            ExtraLabel = ",";
+            valsX += ExtraLabel;
             valsX += val.x;
-            valsY += zpt;
+            valsY += ExtraLabel;
             valsY += val.y;
-            valsZ += zpt;
+            valsZ += ExtraLabel;
             valsZ += val.z;
         }
 
@@ -283,7 +283,7 @@ public void Update(){
     if(telep>0)telep --;
 
     if(GUIEnabled == true){
-        if(kno.activeInHierarchy == yes){
+        if(KnotObject.activeInHierarchy == yes){
             GUIEnabled = false;
         }
     }
@@ -302,7 +302,7 @@ public void OnMouseDown(){
 }
 
 /// <summary>
-/// Grows a tree at (xd, zd, yd): a trunk 5 to 9 blocks high, since Random.Range with ints excludes
+/// Grows a tree at (LastX, LastZ, LastY): a trunk 5 to 9 blocks high, since Random.Range with ints excludes
 /// the top, then four diagonal arms of "kva" leaf blocks.
 /// </summary>
 public void derevo(){
@@ -314,16 +314,16 @@ public void derevo(){
         while(mus>0){
         // A block is skipped if the same position is already in playerInventory, so trees never
         // stack a second block on a filled cell.
-        ik = playerInventory.IndexOf(new Vector3(xd,mus+zd,yd));
-        if(ik<0){
+        FoundIndex = playerInventory.IndexOf(new Vector3(LastX,mus+LastZ,LastY));
+        if(FoundIndex<0){
             GameObject go = Instantiate(GameObject.Find("Cube5"));
-            gcnt++;
-            go.name = "clone"+gcnt;
+            CloneCounter++;
+            go.name = "clone"+CloneCounter;
             go.tag = "clone";
             Vector3 pos = go.transform.position;
-            pos.z = yd;
-            pos.x = xd;
-            pos.y = mus + zd;
+            pos.z = LastY;
+            pos.x = LastX;
+            pos.y = mus + LastZ;
             go.transform.position = pos;
 
             // The position is stored from the transform after it is set, keeping the list equal to
@@ -336,8 +336,8 @@ public void derevo(){
         }
         mus = 8;
         io = 0;
-        // Leaves start at the trunk top plus three, 8 + zd + sica against a trunk of 5 + sica.
-        zo = 8 + zd + sica;
+        // Leaves start at the trunk top plus three, 8 + LastZ + sica against a trunk of 5 + sica.
+        zo = 8 + LastZ + sica;
         // tica is 1 or 2; each arm grows tica+1 steps out from the trunk, then drops one level and
         // starts again from the trunk, across 8 steps in all.
         tica = UnityEngine.Random.Range(1,3);
@@ -351,16 +351,16 @@ public void derevo(){
                 zo = zo - 1;
             }
 
-            ik = playerInventory.IndexOf(new Vector3(xd - io,zo,yd + io));
+            FoundIndex = playerInventory.IndexOf(new Vector3(LastX - io,zo,LastY + io));
 
-            if(ik<0){
+            if(FoundIndex<0){
             GameObject go1 = Instantiate(GameObject.Find("kva"));
-            gcnt++;
-            go1.name = "clone"+gcnt;
+            CloneCounter++;
+            go1.name = "clone"+CloneCounter;
             go1.tag = "clone";
             Vector3 pos1 = go1.transform.position;
-            pos1.z = yd + io;
-            pos1.x = xd - io;
+            pos1.z = LastY + io;
+            pos1.x = LastX - io;
             pos1.y = zo;
             go1.transform.position = pos1;
 
@@ -368,48 +368,48 @@ public void derevo(){
             types.Add(5);
             }
 
-            ik = playerInventory.IndexOf(new Vector3(xd + io,zo,yd + io));
+            FoundIndex = playerInventory.IndexOf(new Vector3(LastX + io,zo,LastY + io));
 
-            if(ik<0){
+            if(FoundIndex<0){
             GameObject go2 = Instantiate(GameObject.Find("kva"));
-            gcnt++;
-            go2.name = "clone" + gcnt;
+            CloneCounter++;
+            go2.name = "clone" + CloneCounter;
             go2.tag = "clone";
             Vector3 pos2 = go2.transform.position;
-            pos2.z = yd + io;
-            pos2.x = xd + io;
+            pos2.z = LastY + io;
+            pos2.x = LastX + io;
             pos2.y = zo;
             go2.transform.position = pos2;
             playerInventory.Add(new Vector3(go2.transform.position.x,go2.transform.position.y,go2.transform.position.z));
             types.Add(5);
             }
 
-            ik = playerInventory.IndexOf(new Vector3(xd + io,zo,yd - io));
+            FoundIndex = playerInventory.IndexOf(new Vector3(LastX + io,zo,LastY - io));
 
-            if(ik<0){
+            if(FoundIndex<0){
             GameObject go3 = Instantiate(GameObject.Find("kva"));
-            gcnt++;
-            go3.name = "clone" + gcnt;
+            CloneCounter++;
+            go3.name = "clone" + CloneCounter;
             go3.tag = "clone";
             Vector3 pos3 = go3.transform.position;
-            pos3.z = yd - io;
-            pos3.x = xd + io;
+            pos3.z = LastY - io;
+            pos3.x = LastX + io;
             pos3.y = zo;
             go3.transform.position = pos3;
             playerInventory.Add(new Vector3(go3.transform.position.x,go3.transform.position.y,go3.transform.position.z));
             types.Add(5);
             }
 
-            ik = playerInventory.IndexOf(new Vector3(xd - io,zo,yd - io));
+            FoundIndex = playerInventory.IndexOf(new Vector3(LastX - io,zo,LastY - io));
 
-            if(ik<0){
+            if(FoundIndex<0){
             GameObject go4 = Instantiate(GameObject.Find("kva"));
-            gcnt++;
-            go4.name = "clone" + gcnt;
+            CloneCounter++;
+            go4.name = "clone" + CloneCounter;
             go4.tag = "clone";
             Vector3 pos4 = go4.transform.position;
-            pos4.z = yd - io;
-            pos4.x = xd - io;
+            pos4.z = LastY - io;
+            pos4.x = LastX - io;
             pos4.y = zo;
             go4.transform.position = pos4;
 
@@ -429,20 +429,20 @@ public void derevol(){
         mus = 5;
         mus = mus + sica;
 
-        xd = UnityEngine.Random.Range(-400,200);
-        yd = UnityEngine.Random.Range(-400,200);
+        LastX = UnityEngine.Random.Range(-400,200);
+        LastY = UnityEngine.Random.Range(-400,200);
 
         while(mus>0){
-        ik = playerInventory.IndexOf(new Vector3(xd,mus+zd,yd));
-        if(ik<0){
+        FoundIndex = playerInventory.IndexOf(new Vector3(LastX,mus+LastZ,LastY));
+        if(FoundIndex<0){
             GameObject go = Instantiate(GameObject.Find("Cube5"));
-            gcnt++;
-            go.name = "clone"+gcnt;
+            CloneCounter++;
+            go.name = "clone"+CloneCounter;
             go.tag = "clone";
             Vector3 pos = go.transform.position;
-            pos.z = yd;
-            pos.x = xd;
-            pos.y = mus + zd;
+            pos.z = LastY;
+            pos.x = LastX;
+            pos.y = mus + LastZ;
             go.transform.position = pos;
 
             playerInventory.Add(new Vector3(go.transform.position.x,go.transform.position.y,go.transform.position.z));
@@ -453,7 +453,7 @@ public void derevol(){
         }
         mus = 8;
         io = 0;
-        zo = 8 + zd + sica;
+        zo = 8 + LastZ + sica;
         tica = UnityEngine.Random.Range(1,3);
         while(mus>0){
             io ++;
@@ -463,16 +463,16 @@ public void derevol(){
                 zo = zo - 1;
             }
 
-            ik = playerInventory.IndexOf(new Vector3(xd - io,zo,yd + io));
+            FoundIndex = playerInventory.IndexOf(new Vector3(LastX - io,zo,LastY + io));
 
-            if(ik<0){
+            if(FoundIndex<0){
             GameObject go1 = Instantiate(GameObject.Find("Cube3"));
-            gcnt++;
-            go1.name = "clone" + gcnt;
+            CloneCounter++;
+            go1.name = "clone" + CloneCounter;
             go1.tag = "clone";
             Vector3 pos1 = go1.transform.position;
-            pos1.z = yd + io;
-            pos1.x = xd - io;
+            pos1.z = LastY + io;
+            pos1.x = LastX - io;
             pos1.y = zo;
             go1.transform.position = pos1;
 
@@ -480,48 +480,48 @@ public void derevol(){
             types.Add(6);
             }
 
-            ik = playerInventory.IndexOf(new Vector3(xd + io,zo,yd + io));
+            FoundIndex = playerInventory.IndexOf(new Vector3(LastX + io,zo,LastY + io));
 
-            if(ik<0){
+            if(FoundIndex<0){
             GameObject go2 = Instantiate(GameObject.Find("Cube3"));
-            gcnt++;
-            go2.name = "clone" + gcnt;
+            CloneCounter++;
+            go2.name = "clone" + CloneCounter;
             go2.tag = "clone";
             Vector3 pos2 = go2.transform.position;
-            pos2.z = yd + io;
-            pos2.x = xd + io;
+            pos2.z = LastY + io;
+            pos2.x = LastX + io;
             pos2.y = zo;
             go2.transform.position = pos2;
             playerInventory.Add(new Vector3(go2.transform.position.x,go2.transform.position.y,go2.transform.position.z));
             types.Add(6);
             }
 
-            ik = playerInventory.IndexOf(new Vector3(xd + io,zo,yd - io));
+            FoundIndex = playerInventory.IndexOf(new Vector3(LastX + io,zo,LastY - io));
 
-            if(ik<0){
+            if(FoundIndex<0){
             GameObject go3 = Instantiate(GameObject.Find("Cube3"));
-            gcnt++;
-            go3.name = "clone" + gcnt;
+            CloneCounter++;
+            go3.name = "clone" + CloneCounter;
             go3.tag = "clone";
             Vector3 pos3 = go3.transform.position;
-            pos3.z = yd - io;
-            pos3.x = xd + io;
+            pos3.z = LastY - io;
+            pos3.x = LastX + io;
             pos3.y = zo;
             go3.transform.position = pos3;
             playerInventory.Add(new Vector3(go3.transform.position.x,go3.transform.position.y,go3.transform.position.z));
             types.Add(6);
             }
 
-            ik = playerInventory.IndexOf(new Vector3(xd - io,zo,yd - io));
+            FoundIndex = playerInventory.IndexOf(new Vector3(LastX - io,zo,LastY - io));
 
-            if(ik<0){
+            if(FoundIndex<0){
             GameObject go4 = Instantiate(GameObject.Find("Cube3"));
-            gcnt++;
-            go4.name = "clone" + gcnt;
+            CloneCounter++;
+            go4.name = "clone" + CloneCounter;
             go4.tag = "clone";
             Vector3 pos4 = go4.transform.position;
-            pos4.z = yd - io;
-            pos4.x = xd - io;
+            pos4.z = LastY - io;
+            pos4.x = LastX - io;
             pos4.y = zo;
             go4.transform.position = pos4;
 
@@ -542,26 +542,26 @@ public void Main(){
     selGridInt = -1;
 		headz.enabled = false;
 		int v = -300;
-		Vector3 ziPos = zi.transform.position;
+		Vector3 ziPos = ZoneObject.transform.position;
 		ziPos.y = v;
-		zi.transform.position = ziPos;
-		caf = 50;
-		caf1 = 50;
+		ZoneObject.transform.position = ziPos;
+		TimeDivisor = 50;
+		TimeLimit = 50;
 		onlycube = 0;
-		// mu is the number of ground blocks to place, and it is reset to 441 below for a new
+		// RemainingBlocks is the number of ground blocks to place, and it is reset to 441 below for a new
 		// world.
-		mu = 800;
+		RemainingBlocks = 800;
 		justcube = 0;
-		koeff = 350;
+		HeightDivisor = 350;
 		deva = 1;
         if(intro==0){
 		ttlo.SetActive(false);
-		mu = 441;
+		RemainingBlocks = 441;
 		justcube = 1;
-        sgmnt = 10;
+        SegmentSize = 10;
 		Startr();
         }else{
-        cnvs.SetActive(false);
+        CanvasRoot.SetActive(false);
         // The file name depends on platform; the WebGL player and the Windows editor share one.
         if(Application.platform == RuntimePlatform.WebGLPlayer || Application.platform == RuntimePlatform.WindowsEditor){
             platon = "1619.txt";

@@ -18,7 +18,7 @@ public class bonusik : MonoBehaviour
 
     public void Start()
     {
-        saka.GetComponent<Text>().text = " - " + Aos.GetComponent<add>().ukrop;
+        saka.GetComponent<Text>().text = " - " + Aos.GetComponent<add>().ReserveUsed;
     }
 
     public void Update()
@@ -42,7 +42,7 @@ public class bonusik : MonoBehaviour
 
             // This increment comes before the total is counted, so the win check below sees this
             // pickup.
-            Aos.GetComponent<add>().ukrop++;
+            Aos.GetComponent<add>().ReserveUsed++;
 
             // The int overload of Range excludes the upper bound, so randa is 0 or 1 and exactly
             // one of the two clips plays.
@@ -64,9 +64,9 @@ public class bonusik : MonoBehaviour
 
             print(randa + " ///");
 
-            saka.GetComponent<Text>().text = " - " + Aos.GetComponent<add>().ukrop + " / " + ci;
+            saka.GetComponent<Text>().text = " - " + Aos.GetComponent<add>().ReserveUsed + " / " + ci;
 
-            if (ci == Aos.GetComponent<add>().ukrop)
+            if (ci == Aos.GetComponent<add>().ReserveUsed)
             {
                 Audio.PlayOneShot(wana);
                 Aos.GetComponent<add>().winna = 1;

@@ -15,13 +15,13 @@ public class delett: MonoBehaviour {
 	public void Update() {
 	}
 	/// <summary>
-	/// Deletes the selected block when noo is 0: moves the Explode effect one unit below it,
+	/// Deletes the selected block when NoFlag is 0: moves the Explode effect one unit below it,
 	/// removes its entries from both parallel lists at the same index, destroys it and parks the
 	/// helper objects out of view.
 	/// </summary>
 	public void zae() {
-		if ((BB.GetComponent(typeof(@add)) as @add).noo == 0) {
-			seeamuobj = (BB.GetComponent(typeof(@add)) as @add).seeamuobj;
+		if ((BB.GetComponent(typeof(@add)) as @add).NoFlag == 0) {
+			seeamuobj = (BB.GetComponent(typeof(@add)) as @add).ViewObject;
 			if (null != seeamuobj) {
 				(BB.GetComponent(typeof(@add)) as @add).Explode.transform.position = seeamuobj.transform.position;
 				Vector3 position = (BB.GetComponent(typeof(@add)) as @add).Explode.transform.position;

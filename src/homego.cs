@@ -18,7 +18,7 @@ public class homego : MonoBehaviour
     {
         transform.position = dolli;
         gg.transform.position = dolli;
-        (((BB.GetComponent(typeof(@add))) as @add).seeamuobj) = gameObject;
+        (((BB.GetComponent(typeof(@add))) as @add).ViewObject) = gameObject;
         plo = 0;
         pala = 200;
     }

@@ -131,19 +131,19 @@ public class mouse : MonoBehaviour
 			{
 				if (onme == 1)
 				{
-					((@add)BB.GetComponent(typeof(@add))).sdvx = (int)gameObject.transform.position.x;
-					((@add)BB.GetComponent(typeof(@add))).sdvz = (int)gameObject.transform.position.z;
+					((@add)BB.GetComponent(typeof(@add))).SpawnX = (int)gameObject.transform.position.x;
+					((@add)BB.GetComponent(typeof(@add))).SpawnZ = (int)gameObject.transform.position.z;
 					clicka = 0;
 					transform.localScale = trana;
-					((@add)BB.GetComponent(typeof(@add))).seeamuobj = gameObject;
+					((@add)BB.GetComponent(typeof(@add))).ViewObject = gameObject;
 					// No markers appear within one unit of the player, or while the zadi object
 					// sits at (-100,-100,-100).
 					if (!(Vector3.Distance(transform.position, _player.transform.position) < 1f) && !(cheo.transform.position == new Vector3(-100f, -100f, -100f)))
 					{
 						trr++;
-						((@add)BB.GetComponent(typeof(@add))).amu = transform.position;
-						// Markers show only for blocks not tagged dor, and only when slo equals 4.
-						if (!(tag == "dor") && !(((@add)BB.GetComponent(typeof(@add))).slo != 4))
+						((@add)BB.GetComponent(typeof(@add))).ViewOffset = transform.position;
+						// Markers show only for blocks not tagged dor, and only when SlowFactor equals 4.
+						if (!(tag == "dor") && !(((@add)BB.GetComponent(typeof(@add))).SlowFactor != 4))
 						{
 							Ao.transform.position = gameObject.transform.position;
 							One.transform.position = BB.transform.position;
@@ -288,6 +288,6 @@ public class mouse : MonoBehaviour
 
 	public virtual void Main()
 	{
-		((@add)BB.GetComponent(typeof(@add))).noo = 0;
+		((@add)BB.GetComponent(typeof(@add))).NoFlag = 0;
 	}
 }
