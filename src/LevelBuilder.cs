@@ -491,8 +491,9 @@ public int zo;
         List<string> rowData = new List<string>();
         foreach (string rowItem in rowDataTemp)
         {
-            output.Add(rowData);
+            rowData.Add(rowItem);
 		}
+		output.Add(rowData);
 		foreach (List<string> rowDatai in output)
         {
 			foreach (string cellData in rowDatai)

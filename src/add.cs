@@ -222,6 +222,7 @@ public void Update(){
     if(diec>100 && LifeCount == 1){
         diec = 0;
         winna = 0;
+        LifeCount = 0;
         int go = 0;
         gigi = GameObject.FindGameObjectsWithTag("clone");
         
