@@ -143,7 +143,7 @@ public class Session
         output.WriteLine("player: " + Show(scene.player.transform.position) + ", explode: " + Show(c.Explode.transform.position));
         output.WriteLine("door: " + (scene.door.GetComponent<closefkindor>().dorop.activeInHierarchy ? "open" : "closed"));
         foreach (var o in Engine.scene.Where(o => o.activeInHierarchy && o.name.EndsWith("(Clone)")))
-            output.WriteLine("walker " + o.name + " at " + Show(o.transform.position) +
+            output.WriteLine("spawned " + o.name + " at " + Show(o.transform.position) +
                 (o.GetComponent<Animator>() is Animator a ? ", playing " + a.state : ""));
         output.WriteLine("counters: klop " + c.klop + ", ReserveUsed " + c.ReserveUsed + ", kalo " + c.kalo + ", winna " + c.winna + ", schet " + c.schet);
         output.WriteLine("sound: " + (scene.sound.played == null ? "none" : scene.sound.played.name));
