@@ -4,6 +4,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -34,7 +35,7 @@ public class Session
             {
                 case "frames": Frames(words.Length > 1 ? int.Parse(words[1]) : 1); break;
                 case "set": Set(words[1], words[2]); break;
-                case "call": Engine.Frame(() => typeof(add).GetMethod(words[1]).Invoke(controller, null)); break;
+                case "call": Call(typeof(add).GetMethod(words[1])); break;
                 case "pick": GUI.click = int.Parse(words[1]); Engine.Frame(); break;
                 case "gui": GUI.click = rest; Engine.Frame(); break;
                 case "click": Click(Target(rest), 0); break;
@@ -50,7 +51,7 @@ public class Session
                 default: output.WriteLine("unknown command: " + words[0]); break;
             }
         }
-        catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException || e is NullReferenceException)
+        catch (Exception e)
         {
             output.WriteLine("cannot: " + line + " (" + e.Message + ")");
         }
@@ -66,6 +67,13 @@ public class Session
     {
         var f = typeof(add).GetField(field);
         f.SetValue(controller, Convert.ChangeType(value, f.FieldType, CultureInfo.InvariantCulture));
+    }
+
+    /// <summary>A public method of add, run in a frame as a scene button runs it.</summary>
+    void Call(MethodInfo method)
+    {
+        if (method == null) throw new ArgumentException("add has no such method");
+        Engine.Frame(() => method.Invoke(controller, null));
     }
 
     /// <summary>The mouse goes over the target, then a press and, the next frame, a release of the button.</summary>
