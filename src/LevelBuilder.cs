@@ -444,7 +444,7 @@ public int zo;
 				  // along z.
 				  if(CycleCounter>20) { CycleCounter = 0;}
 					var Cube1 = Instantiate(GameObject.Find("cbe-22"));
-					Cube1.name = "clone"+playerInventory.Count+1; 
+					Cube1.name = "clone"+(playerInventory.Count+1); 
 					Cube1.tag = "clone";
 					int Ii = ColumnIndex;
 					Vector3 pos = Cube1.transform.position;

@@ -39,11 +39,12 @@ public class delett: MonoBehaviour {
 					// still readable in the lines below.
 					Destroy(seeamuobj);
 					if (this.tag == "dor") {
-						// For a "dor" tag the entry one unit above is also removed; if none is
-						// recorded IndexOf returns -1 and RemoveAt throws.
+						// For a "dor" tag the entry one unit above is also removed, when one is recorded.
 						int index2 = @add.playerInventory.IndexOf(new Vector3(seeamuobj.transform.position.x, seeamuobj.transform.position.y + 1, seeamuobj.transform.position.z));
-						@add.playerInventory.RemoveAt(index2);
-						@add.types.RemoveAt(index2);
+						if (index2 > -1) {
+							@add.playerInventory.RemoveAt(index2);
+							@add.types.RemoveAt(index2);
+						}
 					}
 					// Moving these objects to -1000 on every axis puts them far out of view
 					// instead of deactivating them.

@@ -69,12 +69,18 @@ public class mishatalk : MonoBehaviour
 	public virtual void OnMouseDown()
 	{
 		transform.position = dolli;
+		pasa = dolli;
+		kuda = 0;
+		kabo();
 		plo = 0;
 	}
 
 	public virtual void OnMouseUp()
 	{
 		transform.position = dolli;
+		pasa = dolli;
+		kuda = 0;
+		kabo();
 		plo = 0;
 	}
 

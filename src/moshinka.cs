@@ -51,6 +51,9 @@ public class moshinka : MonoBehaviour {
 
     void OnMouseDown () {
     	transform.position = dolli;
+    	pasa = dolli;
+    	kuda = 0;
+    	kabo ();
     	plo = 0;
     }
   

@@ -139,6 +139,12 @@ public class PlayTests
         Assert.NotEqual(new Vector3(3, 1, 3), car.transform.position);
         Assert.Equal(1, car.transform.position.y);
 
+        var walk = car.GetComponent<moshinka>();
+        play.Do("click moshinka(Clone)");
+        Assert.Equal(new Vector3(3, 1, 3), car.transform.position);
+        Assert.Equal(new Vector3(3, 1, 3), walk.pasa);
+        Assert.Equal(1, Vector3.Distance(walk.pasa, walk.nasa), 3);
+
         play.Do("frames 3000");
         Assert.True(car == null);
         Assert.Empty(Engine.errors);
