@@ -36,10 +36,9 @@ public class cuTwo: MonoBehaviour {
 				// advances and the marker still moves.
 				int TypeBox = (BB.GetComponent(typeof(@add)) as @add).TypeBox;
 				if (TypeBox == 1) {
-					GameObject gameObject = null;
 					// The template is found by name in the scene each time, so renaming or
 					// removing an object called Cube breaks placement of this type.
-					gameObject = (Instantiate(GameObject.Find("Cube")) as GameObject);
+					GameObject gameObject = Instantiate(GameObject.Find("Cube"));
 					// Transform.position returns a copy, so each axis is changed on a local
 					// Vector3 and then written back; the z, x, y order has no effect because each
 					// write uses the marker's own coordinates.
@@ -65,8 +64,7 @@ public class cuTwo: MonoBehaviour {
 					// every spawned block must carry it.
 					gameObject.tag = "clone";
 				} else if (TypeBox == 2) {
-					GameObject gameObject = null;
-					gameObject = (Instantiate(GameObject.Find("Cube1")) as GameObject);
+					GameObject gameObject = Instantiate(GameObject.Find("Cube1"));
 					Vector3 position4 = gameObject.transform.position;
 					position4.z = this.gameObject.transform.position.z + adaz;
 					gameObject.transform.position = position4;
@@ -81,8 +79,7 @@ public class cuTwo: MonoBehaviour {
 					gameObject.name = Boo.Lang.Runtime.RuntimeServices.op_Addition("clone", (BB.GetComponent(typeof(@add)) as @add).schet);
 					gameObject.tag = "clone";
 				} else if (TypeBox == 3) {
-					GameObject gameObject = null;
-					gameObject = (Instantiate(GameObject.Find("Cube2")) as GameObject);
+					GameObject gameObject = Instantiate(GameObject.Find("Cube2"));
 					Vector3 position7 = gameObject.transform.position;
 					position7.z = this.gameObject.transform.position.z + adaz;
 					gameObject.transform.position = position7;
@@ -97,8 +94,7 @@ public class cuTwo: MonoBehaviour {
 					gameObject.name = Boo.Lang.Runtime.RuntimeServices.op_Addition("clone", (BB.GetComponent(typeof(@add)) as @add).schet);
 					gameObject.tag = "clone";
 				} else if (TypeBox == 4) {
-					GameObject gameObject = null;
-					gameObject = (Instantiate(GameObject.Find("Sphere")) as GameObject);
+					GameObject gameObject = Instantiate(GameObject.Find("Sphere"));
 					Vector3 position10 = gameObject.transform.position;
 					position10.z = this.gameObject.transform.position.z + adaz;
 					gameObject.transform.position = position10;
@@ -113,8 +109,7 @@ public class cuTwo: MonoBehaviour {
 					gameObject.name = Boo.Lang.Runtime.RuntimeServices.op_Addition("clone", (BB.GetComponent(typeof(@add)) as @add).schet);
 					gameObject.tag = "clone";
 				} else if (TypeBox == 5) {
-					GameObject gameObject = null;
-					gameObject = (Instantiate(GameObject.Find("kva")) as GameObject);
+					GameObject gameObject = Instantiate(GameObject.Find("kva"));
 					Vector3 position13 = gameObject.transform.position;
 					position13.z = this.gameObject.transform.position.z + adaz;
 					gameObject.transform.position = position13;
@@ -129,8 +124,7 @@ public class cuTwo: MonoBehaviour {
 					gameObject.name = Boo.Lang.Runtime.RuntimeServices.op_Addition("clone", (BB.GetComponent(typeof(@add)) as @add).schet);
 					gameObject.tag = "clone";
 				} else if (TypeBox == 6) {
-					GameObject gameObject = null;
-					gameObject = (Instantiate(GameObject.Find("Cube3")) as GameObject);
+					GameObject gameObject = Instantiate(GameObject.Find("Cube3"));
 					Vector3 position16 = gameObject.transform.position;
 					position16.z = this.gameObject.transform.position.z + adaz;
 					gameObject.transform.position = position16;
@@ -145,8 +139,7 @@ public class cuTwo: MonoBehaviour {
 					gameObject.name = Boo.Lang.Runtime.RuntimeServices.op_Addition("clone", (BB.GetComponent(typeof(@add)) as @add).schet);
 					gameObject.tag = "clone";
 				} else if (TypeBox == 7) {
-					GameObject gameObject = null;
-					gameObject = (Instantiate(GameObject.Find("Cube4")) as GameObject);
+					GameObject gameObject = Instantiate(GameObject.Find("Cube4"));
 					Vector3 position19 = gameObject.transform.position;
 					position19.z = this.gameObject.transform.position.z + adaz;
 					gameObject.transform.position = position19;
@@ -161,8 +154,7 @@ public class cuTwo: MonoBehaviour {
 					gameObject.name = Boo.Lang.Runtime.RuntimeServices.op_Addition("clone", (BB.GetComponent(typeof(@add)) as @add).schet);
 					gameObject.tag = "clone";
 				} else if (TypeBox == 8) {
-					GameObject gameObject = null;
-					gameObject = (Instantiate(GameObject.Find("Cube5")) as GameObject);
+					GameObject gameObject = Instantiate(GameObject.Find("Cube5"));
 					Vector3 position22 = gameObject.transform.position;
 					position22.z = this.gameObject.transform.position.z + adaz;
 					gameObject.transform.position = position22;
@@ -177,8 +169,7 @@ public class cuTwo: MonoBehaviour {
 					gameObject.name = Boo.Lang.Runtime.RuntimeServices.op_Addition("clone", (BB.GetComponent(typeof(@add)) as @add).schet);
 					gameObject.tag = "clone";
 				} else if (TypeBox == 9) {
-					GameObject gameObject = null;
-					gameObject = (Instantiate(GameObject.Find("Cube6")) as GameObject);
+					GameObject gameObject = Instantiate(GameObject.Find("Cube6"));
 					Vector3 position25 = gameObject.transform.position;
 					position25.z = this.gameObject.transform.position.z + adaz;
 					gameObject.transform.position = position25;
@@ -193,8 +184,7 @@ public class cuTwo: MonoBehaviour {
 					gameObject.name = Boo.Lang.Runtime.RuntimeServices.op_Addition("clone", (BB.GetComponent(typeof(@add)) as @add).schet);
 					gameObject.tag = "clone";
 				} else if (TypeBox == 10) {
-					GameObject gameObject = null;
-					gameObject = (Instantiate(GameObject.Find("Cube7")) as GameObject);
+					GameObject gameObject = Instantiate(GameObject.Find("Cube7"));
 					Vector3 position28 = gameObject.transform.position;
 					position28.z = this.gameObject.transform.position.z + adaz;
 					gameObject.transform.position = position28;
@@ -209,8 +199,7 @@ public class cuTwo: MonoBehaviour {
 					gameObject.name = Boo.Lang.Runtime.RuntimeServices.op_Addition("clone", (BB.GetComponent(typeof(@add)) as @add).schet);
 					gameObject.tag = "clone";
 				} else if (TypeBox == 12) {
-					GameObject gameObject = null;
-					gameObject = (Instantiate(GameObject.Find("Cube8")) as GameObject);
+					GameObject gameObject = Instantiate(GameObject.Find("Cube8"));
 					Vector3 position31 = gameObject.transform.position;
 					position31.z = this.gameObject.transform.position.z + adaz;
 					gameObject.transform.position = position31;
@@ -225,8 +214,7 @@ public class cuTwo: MonoBehaviour {
 					gameObject.name = Boo.Lang.Runtime.RuntimeServices.op_Addition("clone", (BB.GetComponent(typeof(@add)) as @add).schet);
 					gameObject.tag = "clone";
 				} else if (TypeBox == 13) {
-					GameObject gameObject = null;
-					gameObject = (Instantiate(GameObject.Find("Cube9")) as GameObject);
+					GameObject gameObject = Instantiate(GameObject.Find("Cube9"));
 					Vector3 position34 = gameObject.transform.position;
 					position34.z = this.gameObject.transform.position.z + adaz;
 					gameObject.transform.position = position34;
@@ -241,8 +229,7 @@ public class cuTwo: MonoBehaviour {
 					gameObject.name = Boo.Lang.Runtime.RuntimeServices.op_Addition("clone", (BB.GetComponent(typeof(@add)) as @add).schet);
 					gameObject.tag = "clone";
 				} else if (TypeBox == 14) {
-					GameObject gameObject = null;
-					gameObject = (Instantiate(GameObject.Find("Cube10")) as GameObject);
+					GameObject gameObject = Instantiate(GameObject.Find("Cube10"));
 					Vector3 position37 = gameObject.transform.position;
 					position37.z = this.gameObject.transform.position.z + adaz;
 					gameObject.transform.position = position37;
