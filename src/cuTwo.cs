@@ -59,7 +59,7 @@ public class cuTwo: MonoBehaviour {
 					// The name is "clone" followed by the current schet value, for example
 					// "clone7" when schet is 7; schet is raised once after the branch, so names
 					// stay distinct while schet only grows.
-					gameObject.name = Boo.Lang.Runtime.RuntimeServices.op_Addition("clone", (BB.GetComponent(typeof(@add)) as @add).schet);
+					gameObject.name = "clone" + (BB.GetComponent(typeof(@add)) as @add).schet;
 					// The "clone" tag is how the distance hiding code finds placed blocks, so
 					// every spawned block must carry it.
 					gameObject.tag = "clone";
@@ -76,7 +76,7 @@ public class cuTwo: MonoBehaviour {
 					gameObject.transform.position = position6;
 					@add.playerInventory.Add(new Vector3(this.gameObject.transform.position.x + adax, this.gameObject.transform.position.y + aday, this.gameObject.transform.position.z + adaz));
 					@add.types.Add((BB.GetComponent(typeof(@add)) as @add).TypeBox);
-					gameObject.name = Boo.Lang.Runtime.RuntimeServices.op_Addition("clone", (BB.GetComponent(typeof(@add)) as @add).schet);
+					gameObject.name = "clone" + (BB.GetComponent(typeof(@add)) as @add).schet;
 					gameObject.tag = "clone";
 				} else if (TypeBox == 3) {
 					GameObject gameObject = Instantiate(GameObject.Find("Cube2"));
@@ -91,7 +91,7 @@ public class cuTwo: MonoBehaviour {
 					gameObject.transform.position = position9;
 					@add.playerInventory.Add(new Vector3(this.gameObject.transform.position.x + adax, this.gameObject.transform.position.y + aday, this.gameObject.transform.position.z + adaz));
 					@add.types.Add((BB.GetComponent(typeof(@add)) as @add).TypeBox);
-					gameObject.name = Boo.Lang.Runtime.RuntimeServices.op_Addition("clone", (BB.GetComponent(typeof(@add)) as @add).schet);
+					gameObject.name = "clone" + (BB.GetComponent(typeof(@add)) as @add).schet;
 					gameObject.tag = "clone";
 				} else if (TypeBox == 4) {
 					GameObject gameObject = Instantiate(GameObject.Find("Sphere"));
@@ -106,7 +106,7 @@ public class cuTwo: MonoBehaviour {
 					gameObject.transform.position = position12;
 					@add.playerInventory.Add(new Vector3(this.gameObject.transform.position.x + adax, this.gameObject.transform.position.y + aday, this.gameObject.transform.position.z + adaz));
 					@add.types.Add((BB.GetComponent(typeof(@add)) as @add).TypeBox);
-					gameObject.name = Boo.Lang.Runtime.RuntimeServices.op_Addition("clone", (BB.GetComponent(typeof(@add)) as @add).schet);
+					gameObject.name = "clone" + (BB.GetComponent(typeof(@add)) as @add).schet;
 					gameObject.tag = "clone";
 				} else if (TypeBox == 5) {
 					GameObject gameObject = Instantiate(GameObject.Find("kva"));
@@ -121,7 +121,7 @@ public class cuTwo: MonoBehaviour {
 					gameObject.transform.position = position15;
 					@add.playerInventory.Add(new Vector3(this.gameObject.transform.position.x + adax, this.gameObject.transform.position.y + aday, this.gameObject.transform.position.z + adaz));
 					@add.types.Add((BB.GetComponent(typeof(@add)) as @add).TypeBox);
-					gameObject.name = Boo.Lang.Runtime.RuntimeServices.op_Addition("clone", (BB.GetComponent(typeof(@add)) as @add).schet);
+					gameObject.name = "clone" + (BB.GetComponent(typeof(@add)) as @add).schet;
 					gameObject.tag = "clone";
 				} else if (TypeBox == 6) {
 					GameObject gameObject = Instantiate(GameObject.Find("Cube3"));
@@ -136,7 +136,7 @@ public class cuTwo: MonoBehaviour {
 					gameObject.transform.position = position18;
 					@add.playerInventory.Add(new Vector3(this.gameObject.transform.position.x + adax, this.gameObject.transform.position.y + aday, this.gameObject.transform.position.z + adaz));
 					@add.types.Add((BB.GetComponent(typeof(@add)) as @add).TypeBox);
-					gameObject.name = Boo.Lang.Runtime.RuntimeServices.op_Addition("clone", (BB.GetComponent(typeof(@add)) as @add).schet);
+					gameObject.name = "clone" + (BB.GetComponent(typeof(@add)) as @add).schet;
 					gameObject.tag = "clone";
 				} else if (TypeBox == 7) {
 					GameObject gameObject = Instantiate(GameObject.Find("Cube4"));
@@ -151,7 +151,7 @@ public class cuTwo: MonoBehaviour {
 					gameObject.transform.position = position21;
 					@add.playerInventory.Add(new Vector3(this.gameObject.transform.position.x + adax, this.gameObject.transform.position.y + aday, this.gameObject.transform.position.z + adaz));
 					@add.types.Add((BB.GetComponent(typeof(@add)) as @add).TypeBox);
-					gameObject.name = Boo.Lang.Runtime.RuntimeServices.op_Addition("clone", (BB.GetComponent(typeof(@add)) as @add).schet);
+					gameObject.name = "clone" + (BB.GetComponent(typeof(@add)) as @add).schet;
 					gameObject.tag = "clone";
 				} else if (TypeBox == 8) {
 					GameObject gameObject = Instantiate(GameObject.Find("Cube5"));
@@ -166,7 +166,7 @@ public class cuTwo: MonoBehaviour {
 					gameObject.transform.position = position24;
 					@add.playerInventory.Add(new Vector3(this.gameObject.transform.position.x + adax, this.gameObject.transform.position.y + aday, this.gameObject.transform.position.z + adaz));
 					@add.types.Add((BB.GetComponent(typeof(@add)) as @add).TypeBox);
-					gameObject.name = Boo.Lang.Runtime.RuntimeServices.op_Addition("clone", (BB.GetComponent(typeof(@add)) as @add).schet);
+					gameObject.name = "clone" + (BB.GetComponent(typeof(@add)) as @add).schet;
 					gameObject.tag = "clone";
 				} else if (TypeBox == 9) {
 					GameObject gameObject = Instantiate(GameObject.Find("Cube6"));
@@ -181,7 +181,7 @@ public class cuTwo: MonoBehaviour {
 					gameObject.transform.position = position27;
 					@add.playerInventory.Add(new Vector3(this.gameObject.transform.position.x + adax, this.gameObject.transform.position.y + aday, this.gameObject.transform.position.z + adaz));
 					@add.types.Add((BB.GetComponent(typeof(@add)) as @add).TypeBox);
-					gameObject.name = Boo.Lang.Runtime.RuntimeServices.op_Addition("clone", (BB.GetComponent(typeof(@add)) as @add).schet);
+					gameObject.name = "clone" + (BB.GetComponent(typeof(@add)) as @add).schet;
 					gameObject.tag = "clone";
 				} else if (TypeBox == 10) {
 					GameObject gameObject = Instantiate(GameObject.Find("Cube7"));
@@ -196,7 +196,7 @@ public class cuTwo: MonoBehaviour {
 					gameObject.transform.position = position30;
 					@add.playerInventory.Add(new Vector3(this.gameObject.transform.position.x + adax, this.gameObject.transform.position.y + aday, this.gameObject.transform.position.z + adaz));
 					@add.types.Add((BB.GetComponent(typeof(@add)) as @add).TypeBox);
-					gameObject.name = Boo.Lang.Runtime.RuntimeServices.op_Addition("clone", (BB.GetComponent(typeof(@add)) as @add).schet);
+					gameObject.name = "clone" + (BB.GetComponent(typeof(@add)) as @add).schet;
 					gameObject.tag = "clone";
 				} else if (TypeBox == 12) {
 					GameObject gameObject = Instantiate(GameObject.Find("Cube8"));
@@ -211,7 +211,7 @@ public class cuTwo: MonoBehaviour {
 					gameObject.transform.position = position33;
 					@add.playerInventory.Add(new Vector3(this.gameObject.transform.position.x + adax, this.gameObject.transform.position.y + aday, this.gameObject.transform.position.z + adaz));
 					@add.types.Add((BB.GetComponent(typeof(@add)) as @add).TypeBox);
-					gameObject.name = Boo.Lang.Runtime.RuntimeServices.op_Addition("clone", (BB.GetComponent(typeof(@add)) as @add).schet);
+					gameObject.name = "clone" + (BB.GetComponent(typeof(@add)) as @add).schet;
 					gameObject.tag = "clone";
 				} else if (TypeBox == 13) {
 					GameObject gameObject = Instantiate(GameObject.Find("Cube9"));
@@ -226,7 +226,7 @@ public class cuTwo: MonoBehaviour {
 					gameObject.transform.position = position36;
 					@add.playerInventory.Add(new Vector3(this.gameObject.transform.position.x + adax, this.gameObject.transform.position.y + aday, this.gameObject.transform.position.z + adaz));
 					@add.types.Add((BB.GetComponent(typeof(@add)) as @add).TypeBox);
-					gameObject.name = Boo.Lang.Runtime.RuntimeServices.op_Addition("clone", (BB.GetComponent(typeof(@add)) as @add).schet);
+					gameObject.name = "clone" + (BB.GetComponent(typeof(@add)) as @add).schet;
 					gameObject.tag = "clone";
 				} else if (TypeBox == 14) {
 					GameObject gameObject = Instantiate(GameObject.Find("Cube10"));
@@ -241,7 +241,7 @@ public class cuTwo: MonoBehaviour {
 					gameObject.transform.position = position39;
 					@add.playerInventory.Add(new Vector3(this.gameObject.transform.position.x + adax, this.gameObject.transform.position.y + aday, this.gameObject.transform.position.z + adaz));
 					@add.types.Add((BB.GetComponent(typeof(@add)) as @add).TypeBox);
-					gameObject.name = Boo.Lang.Runtime.RuntimeServices.op_Addition("clone", (BB.GetComponent(typeof(@add)) as @add).schet);
+					gameObject.name = "clone" + (BB.GetComponent(typeof(@add)) as @add).schet;
 					gameObject.tag = "clone";
 				}
 				(BB.GetComponent(typeof(@add)) as @add).schet = (BB.GetComponent(typeof(@add)) as @add).schet + 1;

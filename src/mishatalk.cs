@@ -97,7 +97,7 @@ public class mishatalk : MonoBehaviour
 		mizda = 0;
 		lavi = 0;
 		pasa = transform.position;
-		print(RuntimeServices.op_Addition(pasa.x, "!!!!!!!!!!"));
+		print(pasa.x + "!!!!!!!!!!");
 		kabo();
 	}
 

@@ -108,7 +108,7 @@ public class mouse : MonoBehaviour
 			if (kno == null && cheo.transform.position == new Vector3(-1000f, -1000f, -1000f))
 			{
 				pzaa++;
-				print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(timee, " "), pzaa));
+				print(timee + " " + pzaa);
 				Fo.transform.position = BB.transform.position;
 				Upper.transform.position = new Vector3(-1000f, -1000f, -1000f);
 				One.transform.position = new Vector3(-1000f, -1000f, -1000f);

@@ -43,7 +43,7 @@ public class voda : MonoBehaviour
         mizda = 0;
         lavi = 0;
         pasa = this.transform.position;
-        print(RuntimeServices.op_Addition(pasa.x, "!!!!!!!!!!"));
+        print(pasa.x + "!!!!!!!!!!");
         kabo();
     }
     
@@ -62,7 +62,7 @@ public class voda : MonoBehaviour
             // and be active in the scene.
             clonelo = UnityEngine.Object.Instantiate(GameObject.Find(psi));
             ((add) BB.GetComponent(typeof(add))).schet = ((add) BB.GetComponent(typeof(add))).schet + 1;
-            ((UnityEngine.Object) clonelo).name = RuntimeServices.op_Addition("clone", ((add) BB.GetComponent(typeof(add))).schet);
+            clonelo.name = "clone" + ((add) BB.GetComponent(typeof(add))).schet;
             clonelo.tag = "clone";
             clonelo.transform.position = pasa;
             // The position and @clu are appended together, so playerInventory and types stay

@@ -21,7 +21,7 @@ public class zdravo : MonoBehaviour
     public virtual void  Start ()
     {
         // Shows the current count at start so the label matches klop before any pickup.
-        saka.GetComponent<Text>().text = RuntimeServices.op_Addition(" - ", ((add) Aos.GetComponent(typeof(add))).klop);
+        saka.GetComponent<Text>().text = " - " + ((add) Aos.GetComponent(typeof(add))).klop;
     }
     
     public virtual void  Update ()
@@ -38,7 +38,7 @@ public class zdravo : MonoBehaviour
                 1;
             Ao.transform.position = pos;
             ((add) Aos.GetComponent(typeof(add))).klop = ((add) Aos.GetComponent(typeof(add))).klop + 1;
-            saka.GetComponent<Text>().text = RuntimeServices.op_Addition(" - ", ((add) Aos.GetComponent(typeof(add))).klop);
+            saka.GetComponent<Text>().text = " - " + ((add) Aos.GetComponent(typeof(add))).klop;
             // The int overload returns 0 or 1, so each clip has an even chance.
             randa = UnityEngine.Random.Range(0, 2);
             if (randa == 1)

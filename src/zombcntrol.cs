@@ -38,7 +38,7 @@ public class zombcntrol : MonoBehaviour
         mizda = 0;
         lavi = 0;
         pasa = this.transform.position;
-        print(RuntimeServices.op_Addition(pasa.x, "!!!!!!!!!!"));
+        print(pasa.x + "!!!!!!!!!!");
         kabo();
     }
     
