@@ -33,12 +33,9 @@ public class bonusik : MonoBehaviour
             // leaves the marker at y = 2.
             Ao.transform.position = gameObject.transform.position;
 
-            float k = Ao.transform.position.y - 1;
-            Vector3 x = Ao.transform.position;
-            float z;
-            x.y = z = k;
-            Vector3 @as;
-            Ao.transform.position = @as = x;
+            Vector3 position = Ao.transform.position;
+            position.y = Ao.transform.position.y - 1;
+            Ao.transform.position = position;
 
             // This increment comes before the total is counted, so the win check below sees this
             // pickup.

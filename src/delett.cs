@@ -27,8 +27,8 @@ public class delett: MonoBehaviour {
 				Vector3 position = (BB.GetComponent(typeof(@add)) as @add).Explode.transform.position;
 				// The effect is written back through a copy because Transform.position cannot be
 				// changed one axis at a time.
-				float num = position.y = seeamuobj.transform.position.y - 1;
-				Vector3 vector = (BB.GetComponent(typeof(@add)) as @add).Explode.transform.position = position;
+				position.y = seeamuobj.transform.position.y - 1;
+				(BB.GetComponent(typeof(@add)) as @add).Explode.transform.position = position;
 				// The lookup uses exact position equality, so a block whose recorded position
 				// differs in any component is not deleted.
 				if (@add.playerInventory.IndexOf(new Vector3(seeamuobj.transform.position.x, seeamuobj.transform.position.y, seeamuobj.transform.position.z)) > -1) {
