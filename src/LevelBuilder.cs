@@ -138,8 +138,7 @@ public int zo;
 
     public void OnGUI()
     {
-		bool gh = true;
-        if (GUIEnabled == gh)
+        if (GUIEnabled)
         {
             // Sizes are reread every frame so the picker follows window resizes.
             screenWidth = Screen.width;

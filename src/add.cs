@@ -176,8 +176,6 @@ public void Startrap(){
 /// </summary>
 public void Update(){
 
-    bool yes = true;
-
     if(winna==0 && LifeCount == 0){
         nazado.SetActive(false);
         diec = 0;
@@ -191,8 +189,7 @@ public void Update(){
         // Each frame gives one more object in respawns a Rigidbody so it falls, and once past 100
         // frames it destroys the one added 100 frames earlier, keeping about 100 falling at once.
         if(diec<respawns.Length - 1){
-            Rigidbody b = null;
-            b =(Rigidbody)respawns[diec].AddComponent(typeof(Rigidbody));
+            respawns[diec].AddComponent(typeof(Rigidbody));
 
             if(diec>100 && respawns[diec-100] != null){
                 Destroy(respawns[diec-100]);
@@ -284,7 +281,7 @@ public void Update(){
     if(telep>0)telep --;
 
     if(GUIEnabled == true){
-        if(KnotObject.activeInHierarchy == yes){
+        if(KnotObject.activeInHierarchy){
             GUIEnabled = false;
         }
     }
@@ -542,9 +539,8 @@ public void Main(){
     GUIEnabled = false;
     selGridInt = -1;
 		headz.enabled = false;
-		int v = -300;
 		Vector3 ziPos = ZoneObject.transform.position;
-		ziPos.y = v;
+		ziPos.y = -300;
 		ZoneObject.transform.position = ziPos;
 		TimeDivisor = 50;
 		TimeLimit = 50;
