@@ -32,7 +32,7 @@ public class zombcntrol : MonoBehaviour
     public static System.Collections.Generic.List<UnityEngine.Vector3> nasas =new System.Collections.Generic.List<UnityEngine.Vector3>();
     public virtual void  Start ()
     {
-        anim = (UnityEngine.Animator) GetComponent(typeof(UnityEngine.Animator));
+        anim = GetComponent<UnityEngine.Animator>();
         anim.Play("angry");
         kuda = 0;
         mizda = 0;
