@@ -289,60 +289,60 @@ public class mishatalk : MonoBehaviour
 		mizda = 0;
 		lavi = 0;
 		// A neighbour is walkable when no block is recorded there or the block there has type 162.
-		int num2 = @add.playerInventory.IndexOf(new Vector3(pasa.x + 1, pasa.y, pasa.z));
-		if (num2 < 0)
+		int xPlusIndex = @add.playerInventory.IndexOf(new Vector3(pasa.x + 1, pasa.y, pasa.z));
+		if (xPlusIndex < 0)
 		{
 			hren.Add(1);
 			pasas.Add(pasa);
 			zivas.Add(pasa.x);
 			nasas.Add(new Vector3(pasa.x + 1, pasa.y, pasa.z));
 		}
-		else if (@add.types[num2] == 162)
+		else if (@add.types[xPlusIndex] == 162)
 		{
 			hren.Add(1);
 			pasas.Add(pasa);
 			zivas.Add(pasa.x);
 			nasas.Add(new Vector3(pasa.x + 1, pasa.y, pasa.z));
 		}
-		int num3 = @add.playerInventory.IndexOf(new Vector3(pasa.x, pasa.y, pasa.z - 1));
-		if (num3 < 0)
+		int zMinusIndex = @add.playerInventory.IndexOf(new Vector3(pasa.x, pasa.y, pasa.z - 1));
+		if (zMinusIndex < 0)
 		{
 			hren.Add(2);
 			pasas.Add(pasa);
 			zivas.Add(pasa.z);
 			nasas.Add(new Vector3(pasa.x, pasa.y, pasa.z - 1));
 		}
-		else if (@add.types[num3] == 162)
+		else if (@add.types[zMinusIndex] == 162)
 		{
 			hren.Add(2);
 			pasas.Add(pasa);
 			zivas.Add(pasa.z);
 			nasas.Add(new Vector3(pasa.x, pasa.y, pasa.z - 1));
 		}
-		int num4 = @add.playerInventory.IndexOf(new Vector3(pasa.x - 1, pasa.y, pasa.z));
-		if (num4 < 0)
+		int xMinusIndex = @add.playerInventory.IndexOf(new Vector3(pasa.x - 1, pasa.y, pasa.z));
+		if (xMinusIndex < 0)
 		{
 			hren.Add(3);
 			pasas.Add(pasa);
 			zivas.Add(pasa.x);
 			nasas.Add(new Vector3(pasa.x - 1, pasa.y, pasa.z));
 		}
-		else if (@add.types[num4] == 162)
+		else if (@add.types[xMinusIndex] == 162)
 		{
 			hren.Add(3);
 			pasas.Add(pasa);
 			zivas.Add(pasa.x);
 			nasas.Add(new Vector3(pasa.x - 1, pasa.y, pasa.z));
 		}
-		int num5 = @add.playerInventory.IndexOf(new Vector3(pasa.x, pasa.y, pasa.z + 1));
-		if (num5 < 0)
+		int zPlusIndex = @add.playerInventory.IndexOf(new Vector3(pasa.x, pasa.y, pasa.z + 1));
+		if (zPlusIndex < 0)
 		{
 			hren.Add(4);
 			pasas.Add(pasa);
 			zivas.Add(pasa.z);
 			nasas.Add(new Vector3(pasa.x, pasa.y, pasa.z + 1));
 		}
-		else if (@add.types[num5] == 162)
+		else if (@add.types[zPlusIndex] == 162)
 		{
 			hren.Add(4);
 			pasas.Add(pasa);
@@ -351,8 +351,8 @@ public class mishatalk : MonoBehaviour
 		}
 		// The cell below is checked from the current transform position, not pasa. If it is open,
 		// every sideways option is dropped and falling (direction 5) becomes the only choice.
-		int num6 = @add.playerInventory.IndexOf(new Vector3(transform.position.x, transform.position.y - 1, transform.position.z));
-		if (num6 < 0)
+		int belowIndex = @add.playerInventory.IndexOf(new Vector3(transform.position.x, transform.position.y - 1, transform.position.z));
+		if (belowIndex < 0)
 		{
 			hren.Clear();
 			pasas.Clear();
@@ -363,7 +363,7 @@ public class mishatalk : MonoBehaviour
 			zivas.Add(pasa.y);
 			nasas.Add(new Vector3(pasa.x, pasa.y - 1, pasa.z));
 		}
-		else if (@add.types[num6] == 162)
+		else if (@add.types[belowIndex] == 162)
 		{
 			hren.Clear();
 			pasas.Clear();

@@ -255,34 +255,34 @@ Destroy(this.gameObject);
 		if (dsdsv < 0) {
 		}
 			
-		int dasd = add.playerInventory.IndexOf (new Vector3(pasa.x + 1, pasa.y, pasa.z));
-		if (dasd < 0) { hren.Add (1);
+		int xPlusIndex = add.playerInventory.IndexOf (new Vector3(pasa.x + 1, pasa.y, pasa.z));
+		if (xPlusIndex < 0) { hren.Add (1);
 		pasas.Add (pasa);
 		zivas.Add (pasa.x);
 		nasas.Add (new Vector3(pasa.x + 1, pasa.y, pasa.z)); }
 		
-		int sdv = add.playerInventory.IndexOf (new Vector3(pasa.x, pasa.y, pasa.z - 1));
-		if (sdv < 0) { 
+		int zMinusIndex = add.playerInventory.IndexOf (new Vector3(pasa.x, pasa.y, pasa.z - 1));
+		if (zMinusIndex < 0) { 
 		
 				hren.Add (2);
 		pasas.Add (pasa);
 		zivas.Add (pasa.z);
 		nasas.Add (new Vector3(pasa.x, pasa.y, pasa.z - 1)); }
 	
-		int bp = add.playerInventory.IndexOf (new Vector3(pasa.x - 1, pasa.y, pasa.z));
-		if (bp < 0) { hren.Add (3);
+		int xMinusIndex = add.playerInventory.IndexOf (new Vector3(pasa.x - 1, pasa.y, pasa.z));
+		if (xMinusIndex < 0) { hren.Add (3);
 		pasas.Add (pasa);
 		zivas.Add (pasa.x);
 		nasas.Add (new Vector3(pasa.x - 1, pasa.y, pasa.z)); }
 			
-		int bb = add.playerInventory.IndexOf (new Vector3(pasa.x, pasa.y, pasa.z + 1));
-		if (bb < 0) { hren.Add (4);
+		int zPlusIndex = add.playerInventory.IndexOf (new Vector3(pasa.x, pasa.y, pasa.z + 1));
+		if (zPlusIndex < 0) { hren.Add (4);
 		pasas.Add (pasa);
 		zivas.Add (pasa.z);
 		nasas.Add (new Vector3(pasa.x, pasa.y, pasa.z + 1)); }
 			
-		int sd = add.playerInventory.IndexOf (new Vector3(transform.position.x, transform.position.y - 1, transform.position.z));
-		if (sd < 0) { 
+		int belowIndex = add.playerInventory.IndexOf (new Vector3(transform.position.x, transform.position.y - 1, transform.position.z));
+		if (belowIndex < 0) { 
 		hren.Clear();
 		pasas.Clear();
 		zivas.Clear();

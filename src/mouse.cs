@@ -157,8 +157,8 @@ public class mouse : MonoBehaviour
 							// Each marker goes to its neighbour cell only when no block is
 							// recorded there; otherwise it stays parked at BB. Ao marks the cell
 							// above, Upper the cell below.
-							int num = @add.playerInventory.IndexOf(new Vector3(gameObject.transform.position.x, gameObject.transform.position.y + 1, gameObject.transform.position.z));
-							if (num < 0)
+							int aboveIndex = @add.playerInventory.IndexOf(new Vector3(gameObject.transform.position.x, gameObject.transform.position.y + 1, gameObject.transform.position.z));
+							if (aboveIndex < 0)
 							{
 								Ao.transform.position = gameObject.transform.position;
 								Vector3 position = Ao.transform.position;
@@ -169,8 +169,8 @@ public class mouse : MonoBehaviour
 							{
 								Ao.transform.position = BB.transform.position;
 							}
-							int num5 = @add.playerInventory.IndexOf(new Vector3(gameObject.transform.position.x + 1, gameObject.transform.position.y, gameObject.transform.position.z));
-							if (num5 < 0)
+							int xPlusIndex = @add.playerInventory.IndexOf(new Vector3(gameObject.transform.position.x + 1, gameObject.transform.position.y, gameObject.transform.position.z));
+							if (xPlusIndex < 0)
 							{
 								One.transform.position = gameObject.transform.position;
 								Vector3 position = One.transform.position;
@@ -178,8 +178,8 @@ public class mouse : MonoBehaviour
 								One.transform.position = position;
 								neo = 1;
 							}
-							int num9 = @add.playerInventory.IndexOf(new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, gameObject.transform.position.z - 1));
-							if (num9 < 0)
+							int zMinusIndex = @add.playerInventory.IndexOf(new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, gameObject.transform.position.z - 1));
+							if (zMinusIndex < 0)
 							{
 								Two.transform.position = gameObject.transform.position;
 								Vector3 position = Two.transform.position;
@@ -190,8 +190,8 @@ public class mouse : MonoBehaviour
 								Two.transform.position = position;
 								neo = 1;
 							}
-							int num16 = @add.playerInventory.IndexOf(new Vector3(gameObject.transform.position.x - 1, gameObject.transform.position.y, gameObject.transform.position.z));
-							if (num16 < 0)
+							int xMinusIndex = @add.playerInventory.IndexOf(new Vector3(gameObject.transform.position.x - 1, gameObject.transform.position.y, gameObject.transform.position.z));
+							if (xMinusIndex < 0)
 							{
 								Three.transform.position = gameObject.transform.position;
 								Vector3 position = Three.transform.position;
@@ -202,8 +202,8 @@ public class mouse : MonoBehaviour
 								Three.transform.position = position;
 								neo = 1;
 							}
-							int num23 = @add.playerInventory.IndexOf(new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, gameObject.transform.position.z + 1));
-							if (num23 < 0)
+							int zPlusIndex = @add.playerInventory.IndexOf(new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, gameObject.transform.position.z + 1));
+							if (zPlusIndex < 0)
 							{
 								Four.transform.position = gameObject.transform.position;
 								Vector3 position = Four.transform.position;
@@ -214,8 +214,8 @@ public class mouse : MonoBehaviour
 								Four.transform.position = position;
 								neo = 1;
 							}
-							int num30 = @add.playerInventory.IndexOf(new Vector3(gameObject.transform.position.x, gameObject.transform.position.y - 1, gameObject.transform.position.z));
-							if (num30 < 0)
+							int belowIndex = @add.playerInventory.IndexOf(new Vector3(gameObject.transform.position.x, gameObject.transform.position.y - 1, gameObject.transform.position.z));
+							if (belowIndex < 0)
 							{
 								Upper.transform.position = gameObject.transform.position;
 								Vector3 position = Upper.transform.position;
