@@ -251,9 +251,6 @@ Destroy(this.gameObject);
 
 		mizda = 0;
 		lavi = 0;
-		int dsdsv = add.playerInventory.IndexOf (new Vector3(transform.position.x, transform.position.y + 1, transform.position.z));
-		if (dsdsv < 0) {
-		}
 			
 		int xPlusIndex = add.playerInventory.IndexOf (new Vector3(pasa.x + 1, pasa.y, pasa.z));
 		if (xPlusIndex < 0) { hren.Add (1);
